@@ -64,7 +64,7 @@ namespace Tests
 
         /// <summary>
         /// Clicks the button and answers the message box it opens; returns the box's text, or null
-        /// when none opened.
+        /// when none opened. Mono's message box form keeps its text in the field msgbox_text.
         /// </summary>
         internal static string Click(Form frm, string strButton, DialogResult answer)
         {
