@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -30,15 +31,18 @@ namespace Tests
             Program.strInstall = "";
         }
 
-        static void WriteClientConfig(string strAddress, string strPath = null)
+        /// <summary>
+        /// Writes one endpoint for each space-separated address, or one without an address for null.
+        /// </summary>
+        static void WriteClientConfig(string strAddresses, string strPath = null)
         {
-            File.WriteAllText(strPath ?? strClientConfig, "<configuration><system.serviceModel><client><endpoint address=\"" + strAddress +
-                "\" contract=\"IProcessService\" /></client></system.serviceModel></configuration>");
+            File.WriteAllText(strPath ?? strClientConfig, "<configuration><system.serviceModel><client>" + string.Concat((strAddresses ?? "").Split(' ').Select(strAddress =>
+                "<endpoint " + (strAddresses == null ? "" : "address=\"" + strAddress + "\" ") + "contract=\"IProcessService\" />")) + "</client></system.serviceModel></configuration>");
         }
 
-        static string EndpointAddress()
+        static string EndpointAddress(string strPath = null)
         {
-            return System.Xml.Linq.XDocument.Load(strClientConfig).Root.Element("system.serviceModel").Element("client").Element("endpoint").Attribute("address").Value;
+            return string.Join(" ", System.Xml.Linq.XDocument.Load(strPath ?? strClientConfig).Root.Element("system.serviceModel").Element("client").Elements("endpoint").Select(e => (string)e.Attribute("address")));
         }
 
         static object Value(string strKey, string strName)
@@ -139,15 +143,16 @@ namespace Tests
         }
 
         [Fact]
-        public void ConfigureRewritesEndpointAndExitClosesAtOnce()
+        public void ConfigureRewritesEndpointsAndExitClosesAtOnce()
         {
+            WriteClientConfig("http://localhost:2000/ProcessService http://localhost/FENROTORProcessService/StatusService.svc");
             frmClientConfigurator frm = Open();
             Find<TextBox>(frm, "txtServerName").Text = "newhost";
             Find<TextBox>(frm, "txtPort").Text = "2200";
             Find<CheckBox>(frm, "checkBoxXDontShow").Checked = true;
 
             Assert.Equal("Configured Successfully", Click(frm, "btnConfigure", DialogResult.OK));
-            Assert.Equal("http://newhost:2200/ProcessService", EndpointAddress());
+            Assert.Equal("http://newhost:2200/ProcessService http://newhost:2200/StatusService", EndpointAddress());
             Assert.Equal("True", Value(strClientKey + @"\ClientConfigConfigured", "Configured"));
             Assert.Equal("False", Value(strClientKey, "Messages"));
 
@@ -172,6 +177,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ConfigureReportsAFailedRewrite()
+        {
+            WriteClientConfig(null);
+            using (frmClientConfigurator frm = Open())
+            {
+                Assert.Equal("Configuration Failed", Click(frm, "btnConfigure", DialogResult.OK));
+                Assert.Null(Value(strClientKey + @"\ClientConfigConfigured", "Configured"));
+            }
+        }
+
+        [Fact]
         public void ExitWithoutConfigureAsksAndStaysOnNo()
         {
             frmClientConfigurator frm = Open();
@@ -183,9 +199,10 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("fAlSe", "False")]
-        [InlineData("no", "True")]
-        public void SilentModeRewritesConfigStoresFlagsAndExits(string strMessages, string strStored)
+        [InlineData("http://localhost:2000/ProcessService", "fAlSe", "False")]
+        [InlineData("http://localhost:2000/ProcessService", "no", "True")]
+        [InlineData(null, "false", "False")]
+        public void SilentModeRewritesConfigStoresFlagsAndExits(string strAddress, string strMessages, string strStored)
         {
             string strDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(strDir);
@@ -193,7 +210,7 @@ namespace Tests
             {
                 File.Copy(strFile, Path.Combine(strDir, Path.GetFileName(strFile)));
             }
-            WriteClientConfig("http://localhost:2000/ProcessService", Path.Combine(strDir, "FENROTOR Process Monitor Client.exe.config"));
+            WriteClientConfig(strAddress, Path.Combine(strDir, "FENROTOR Process Monitor Client.exe.config"));
             ProcessStartInfo start = new ProcessStartInfo(Path.Combine(strDir, "FENROTOR Process Monitor Client Configurator.exe"), "silenthost 2300 " + strMessages) { UseShellExecute = false };
             start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(strDir, "registry");
             using (Process p = Process.Start(start))
@@ -202,9 +219,11 @@ namespace Tests
                 Assert.Equal(0, p.ExitCode);
             }
 
-            Assert.Contains("address=\"http://silenthost:2300/ProcessService\"", File.ReadAllText(Path.Combine(strDir, "FENROTOR Process Monitor Client.exe.config")));
+            // A config it cannot rewrite stays as it was and "Configured" is not written.
+            Assert.Equal(strAddress == null ? "" : "http://silenthost:2300/ProcessService", EndpointAddress(Path.Combine(strDir, "FENROTOR Process Monitor Client.exe.config")));
             string strKeys = Path.Combine(strDir, "registry", "LocalMachine", "software", "fenrotor world", "fenrotor process monitor client");
-            Assert.Contains(">True</value>", File.ReadAllText(Path.Combine(strKeys, "clientconfigconfigured", "values.xml")));
+            string strConfigured = Path.Combine(strKeys, "clientconfigconfigured", "values.xml");
+            Assert.Equal(strAddress != null, File.Exists(strConfigured) && File.ReadAllText(strConfigured).Contains(">True</value>"));
             Assert.Contains(">" + strStored + "</value>", File.ReadAllText(Path.Combine(strKeys, "values.xml")));
             Directory.Delete(strDir, true);
         }
@@ -226,7 +245,7 @@ namespace Tests
         [Fact]
         public void SetClientTestValueFailsOnConfigsItCannotRewrite()
         {
-            File.WriteAllText(strClientConfig, "<configuration><system.serviceModel><client /></system.serviceModel></configuration>");
+            WriteClientConfig(null);
             Assert.False(new clsUpdateClientCofig().SetClientTestValue("h:2500"));
 
             File.WriteAllText(strClientConfig, "<configuration />");

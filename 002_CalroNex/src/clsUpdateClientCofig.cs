@@ -53,12 +53,13 @@ namespace CalroNex
                         {
                            
 
-                            // Each client element is expected to have an endpoint with an address
-                            // attribute; if either is absent the loop throws, the catch returns
+                            // Every endpoint of the client is rewritten. Each is expected to have an
+                            // address attribute; if one is absent the loop throws, the catch returns
                             // false and nothing is saved.
-                            if (ch["endpoint"].Attributes["address"].Value.Contains("FENROTORProcessService/"))
+                            foreach (XmlNode ep in ch.SelectNodes("endpoint"))
+                            if (ep.Attributes["address"].Value.Contains("FENROTORProcessService/"))
                             {
-                                strEndPointAddress = ch["endpoint"].Attributes["address"].Value.Substring(ch["endpoint"].Attributes["address"].Value.IndexOf("/", 7));
+                                strEndPointAddress = ep.Attributes["address"].Value.Substring(ep.Attributes["address"].Value.IndexOf("/", 7));
                                 strEndPointAddress = strEndPointAddress.Substring(1);
                                 // Removing the web-server prefix and ".svc" turns a web-hosted
                                 // address back into the self-hosted path; "Service.svc" ends up as
@@ -73,27 +74,27 @@ namespace CalroNex
                                     strEndPointAddress = "ProcessService";
                                 }
                                 strEndPointAddress = "http://" + ipaddress + "/" + strEndPointAddress;
-                                ch["endpoint"].Attributes["address"].Value = strEndPointAddress;
+                                ep.Attributes["address"].Value = strEndPointAddress;
                             }
-                            else if (ch["endpoint"].Attributes["address"].Value.Contains("/ProcessService"))
+                            else if (ep.Attributes["address"].Value.Contains("/ProcessService"))
                             {
-                                strEndPointAddress = ch["endpoint"].Attributes["address"].Value.Substring(ch["endpoint"].Attributes["address"].Value.IndexOf("/", 7));
+                                strEndPointAddress = ep.Attributes["address"].Value.Substring(ep.Attributes["address"].Value.IndexOf("/", 7));
                                 strEndPointAddress = strEndPointAddress.Substring(1);
                                 strEndPointAddress = "http://" + ipaddress + "/" + strEndPointAddress;
-                                ch["endpoint"].Attributes["address"].Value = strEndPointAddress;
+                                ep.Attributes["address"].Value = strEndPointAddress;
 
                             }
 
-                            else if (ch["endpoint"].Attributes["address"].Value.Contains("/Service"))
+                            else if (ep.Attributes["address"].Value.Contains("/Service"))
                             {
-                                strEndPointAddress = ch["endpoint"].Attributes["address"].Value.Substring(ch["endpoint"].Attributes["address"].Value.IndexOf("/", 7));
+                                strEndPointAddress = ep.Attributes["address"].Value.Substring(ep.Attributes["address"].Value.IndexOf("/", 7));
                                 strEndPointAddress = strEndPointAddress.Substring(1);
                                 if (strEndPointAddress == "Service")
                                 {
                                     strEndPointAddress = "ProcessService";
                                 }
                                 strEndPointAddress = "http://" + ipaddress + "/" + strEndPointAddress;
-                                ch["endpoint"].Attributes["address"].Value = strEndPointAddress;
+                                ep.Attributes["address"].Value = strEndPointAddress;
 
                             }
 
@@ -145,19 +146,20 @@ namespace CalroNex
                         {
 
 
-                            if (ch["endpoint"].Attributes["address"].Value.Contains("FENROTORProcessService/"))
+                            foreach (XmlNode ep in ch.SelectNodes("endpoint"))
+                            if (ep.Attributes["address"].Value.Contains("FENROTORProcessService/"))
                             {
-                                strEndPointAddress = ch["endpoint"].Attributes["address"].Value.Substring(ch["endpoint"].Attributes["address"].Value.IndexOf("/", 7));
+                                strEndPointAddress = ep.Attributes["address"].Value.Substring(ep.Attributes["address"].Value.IndexOf("/", 7));
                                 strEndPointAddress = strEndPointAddress.Substring(1);
                                 strEndPointAddress = "http://" + ipaddress + "/" + strEndPointAddress;
-                                ch["endpoint"].Attributes["address"].Value = strEndPointAddress;
+                                ep.Attributes["address"].Value = strEndPointAddress;
                             }
                             else
                             {
-                                strEndPointAddress = ch["endpoint"].Attributes["address"].Value.Substring(ch["endpoint"].Attributes["address"].Value.IndexOf("/", 7));
+                                strEndPointAddress = ep.Attributes["address"].Value.Substring(ep.Attributes["address"].Value.IndexOf("/", 7));
                                 strEndPointAddress = strEndPointAddress.Substring(1);
                                 strEndPointAddress = "http://" + ipaddress + "/FENROTORProcessService/" + strEndPointAddress + ".svc";
-                                ch["endpoint"].Attributes["address"].Value = strEndPointAddress;
+                                ep.Attributes["address"].Value = strEndPointAddress;
 
                             }
 
@@ -217,7 +219,7 @@ namespace CalroNex
             RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\FENROTOR World\FENROTOR Process Monitor Client\FilePath");
 
             key.SetValue("strPath", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-         
+            key.Close();
             return true;
         }
        

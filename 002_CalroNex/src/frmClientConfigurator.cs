@@ -31,12 +31,13 @@ namespace CalroNex
             if (Program.strInstall == "Installation")
             {
                 clsUpdateClientCofig objUpdateConfig = new clsUpdateClientCofig();
-                // In installer mode the return value is ignored, so "Configured" is set even if
-                // the rewrite fails.
-                objUpdateConfig.SetClientTestValue(Program.strHost + ":" + Program.strPort);
-                RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\FENROTOR World\FENROTOR Process Monitor Client\ClientConfigConfigured");
-                rk.SetValue("Configured", "True");
-                rk.Close();
+                // "Configured" is set only when the rewrite succeeds.
+                if (objUpdateConfig.SetClientTestValue(Program.strHost + ":" + Program.strPort))
+                {
+                    RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\FENROTOR World\FENROTOR Process Monitor Client\ClientConfigConfigured");
+                    rk.SetValue("Configured", "True");
+                    rk.Close();
+                }
 
                 RegistryKey rk1 = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\FENROTOR World\FENROTOR Process Monitor Client");
                 // Only a case-insensitive "false" turns messages off; any other argument turns
@@ -105,7 +106,7 @@ namespace CalroNex
                             try
                             {
                                 strResult = node.Attributes["address"].Value;
-                                strPortNo = strResult.Substring(strResult.IndexOf(":", 7) + 1, 4);
+                                strPortNo = new string(strResult.Substring(strResult.IndexOf(":", 7) + 1).TakeWhile(char.IsDigit).ToArray());
                                 txtPort.Text = strPortNo;
                                 strIpAddress = strResult.Substring(7, strResult.IndexOf(":", 7) - 7);
                             }
@@ -135,15 +136,15 @@ namespace CalroNex
                             if (nodeConfiguration.InnerXml.Contains("FENROTORProcessService/"))
                             {
                                 // For a web-server address the host runs up to the first slash.
-                                // The port still comes from the first colon after index 7, which
-                                // may be absent.
+                                // The port still comes from the digits after the first colon after
+                                // index 7; without that colon it stays empty.
                                 strIpAddress = nodeConfiguration.InnerXml.Substring(7, nodeConfiguration.InnerXml.IndexOf("/", 7) - 7);
-                                strPortNo = nodeConfiguration.InnerXml.Substring(nodeConfiguration.InnerXml.IndexOf(":", 7) + 1, 4);
+                                strPortNo = new string(nodeConfiguration.InnerXml.Substring(nodeConfiguration.InnerXml.IndexOf(":", 7) + 1).TakeWhile(char.IsDigit).ToArray());
                             }
                             else
                             {
                                 strIpAddress = nodeConfiguration.InnerXml.Substring(7, nodeConfiguration.InnerXml.IndexOf(":", 7) - 7);
-                                strPortNo = nodeConfiguration.InnerXml.Substring(nodeConfiguration.InnerXml.IndexOf(":", 7) + 1, 4);
+                                strPortNo = new string(nodeConfiguration.InnerXml.Substring(nodeConfiguration.InnerXml.IndexOf(":", 7) + 1).TakeWhile(char.IsDigit).ToArray());
                             }
                         }
                     }
@@ -157,11 +158,11 @@ namespace CalroNex
 
                         for (int i = intStartPort; i <= intEndPort; i++)
                         {
-                            // Each probe's TcpClient is left unclosed.
                             TcpClient TCPPortTest = new TcpClient();
                             try
                             {
                                 TCPPortTest.Connect(strIpAddress, i);
+                                TCPPortTest.Close();
 
                             }
                             catch
@@ -204,11 +205,15 @@ namespace CalroNex
             {
                 if (txtServerName.Text != "" && txtPort.Text != "")
                 {
-                    // The return value is ignored, so success is reported even when the rewrite
-                    // returned false.
-                    objConfig.SetClientTestValue(txtServerName.Text + ":" + txtPort.Text);
-                    MessageBoxEx.Show(this, "Configured Successfully", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    bConfigure = true;
+                    if (objConfig.SetClientTestValue(txtServerName.Text + ":" + txtPort.Text))
+                    {
+                        MessageBoxEx.Show(this, "Configured Successfully", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        bConfigure = true;
+                    }
+                    else
+                    {
+                        MessageBoxEx.Show(this, "Configuration Failed", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
                 else
                 {
@@ -221,9 +226,15 @@ namespace CalroNex
                 {
                     // The port is not used in web-server mode, which is why txtPort is hidden for
                     // that option.
-                    objConfig.SetClientTestValueIIS(txtServerName.Text);
-                    MessageBoxEx.Show(this, "Configured Successfully", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    bConfigure = true;
+                    if (objConfig.SetClientTestValueIIS(txtServerName.Text))
+                    {
+                        MessageBoxEx.Show(this, "Configured Successfully", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        bConfigure = true;
+                    }
+                    else
+                    {
+                        MessageBoxEx.Show(this, "Configuration Failed", "FENROTOR FlexReport", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
                 else
                 {
