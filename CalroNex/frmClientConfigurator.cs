@@ -30,7 +30,7 @@ namespace CalroNex
        
             if (Program.strInstall == "Installation")
             {
-                clsUpdateClientCofig objUpdateConfig = new clsUpdateClientCofig();
+                clsUpdateClientConfig objUpdateConfig = new clsUpdateClientConfig();
                 // "Configured" is set only when the rewrite succeeds.
                 if (objUpdateConfig.SetClientTestValue(Program.strHost + ":" + Program.strPort))
                 {
@@ -200,7 +200,7 @@ namespace CalroNex
         private void btnConfigure_Click(object sender, EventArgs e)
         {
 
-            clsUpdateClientCofig objConfig = new clsUpdateClientCofig();
+            clsUpdateClientConfig objConfig = new clsUpdateClientConfig();
             if (rdoself.Checked == true)
             {
                 if (txtServerName.Text != "" && txtPort.Text != "")

@@ -238,7 +238,7 @@ namespace Tests
         {
             WriteClientConfig(strAddress);
 
-            Assert.True(new clsUpdateClientCofig().SetClientTestValue("h:2500"));
+            Assert.True(new clsUpdateClientConfig().SetClientTestValue("h:2500"));
             Assert.Equal(strExpected, EndpointAddress());
         }
 
@@ -246,10 +246,10 @@ namespace Tests
         public void SetClientTestValueFailsOnConfigsItCannotRewrite()
         {
             WriteClientConfig(null);
-            Assert.False(new clsUpdateClientCofig().SetClientTestValue("h:2500"));
+            Assert.False(new clsUpdateClientConfig().SetClientTestValue("h:2500"));
 
             File.WriteAllText(strClientConfig, "<configuration />");
-            Assert.Throws<InvalidOperationException>(() => new clsUpdateClientCofig().SetClientTestValue("h:2500"));
+            Assert.Throws<InvalidOperationException>(() => new clsUpdateClientConfig().SetClientTestValue("h:2500"));
         }
     }
 }

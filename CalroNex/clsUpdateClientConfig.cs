@@ -11,12 +11,12 @@ namespace CalroNex
     /// Rewrites WCF client endpoint addresses in the client's .exe.config beside this executable.
     /// Each call reloads and rewrites the whole file.
     /// </summary>
-    internal class clsUpdateClientCofig : AppSettingsReader
+    internal class clsUpdateClientConfig : AppSettingsReader
     {
         public string docName = string.Empty;
         XmlNode node = null;
         XmlDocument xmlDoc = null;
-        public clsUpdateClientCofig()
+        public clsUpdateClientConfig()
       : base()
         {
 
