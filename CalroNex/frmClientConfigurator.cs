@@ -24,7 +24,7 @@ namespace CalroNex
         {
             InitializeComponent();
             strIpAddress = System.Environment.MachineName;
-            bool bFENROTORFlex= false;
+            bool bConfigured = false;
             bool bMessages = false;
 
        
@@ -62,7 +62,7 @@ namespace CalroNex
             {
 
 
-                RegistryKey rkMessages = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + "FENROTOR World" + @"\" + "FENROTOR Process Monitor Client");
+                RegistryKey rkMessages = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\FENROTOR World\FENROTOR Process Monitor Client");
                 if (rkMessages != null)
                 {
                     if (rkMessages.GetValue("Messages") != null)
@@ -85,12 +85,12 @@ namespace CalroNex
                 {
                     // If the key exists but has no "Configured" value, GetValue returns null and
                     // this line throws.
-                    bFENROTORFlex = Convert.ToBoolean(rk.GetValue("Configured").ToString());
+                    bConfigured = Convert.ToBoolean(rk.GetValue("Configured").ToString());
                 }
 
                 // Previously configured: read back the current first endpoint. Otherwise suggest
                 // values from the service configurator or a port scan.
-                if (Program.strInstall == "" && bFENROTORFlex != false)
+                if (Program.strInstall == "" && bConfigured != false)
                 {
                     if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "FENROTOR Process Monitor Client.exe.config"))
                     {
