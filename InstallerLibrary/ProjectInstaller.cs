@@ -56,7 +56,7 @@ namespace InstallerLibrary
                 string assemblyDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 updateRuntime(assemblyDirectory + "\\FENROTOR Process Monitor Client.exe.config");
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
 
             // Convert.ToInt32 turns a missing UILevel into 0, so the configurator only opens when
